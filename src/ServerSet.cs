@@ -5,7 +5,6 @@ using System.Net;
 using System.IO;
 using NHDshow.Data;
 using DirectShowHLS.Data;
-using HLSM.Stream.TSSplitter;
 
 namespace DirectShowHLS
 {
