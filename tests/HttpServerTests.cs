@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -105,6 +106,29 @@ namespace DirectShowHLS.Tests
                 Assert.Null(read_File.read_file("\\..\\" + Path.GetFileName(outside)));
             }
             finally { File.Delete(outside); }
+        }
+
+        [Fact]
+        public void ByteRangesAreAnsweredWithTheirPart()
+        {
+            var data = new byte[200000];
+            new Random(1).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(work, "Data", "live", "big.ts"), data);
+
+            using (var response = Get(root + "big.ts", 500))
+            using (var body = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(body);
+                Assert.Equal(HttpStatusCode.PartialContent, response.StatusCode);
+                Assert.Equal("bytes 500-199999/200000", response.Headers["Content-Range"].Trim());
+                Assert.Equal(data.Skip(500), body.ToArray());
+            }
+
+            using (var response = Get(root + "big.ts", 0))
+                Assert.Equal("bytes 0-199999/200000", response.Headers["Content-Range"].Trim());
+
+            using (var response = Get(root + "big.ts", 999999))
+                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
         }
 
         [Fact]

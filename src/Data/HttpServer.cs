@@ -109,24 +109,24 @@ namespace DirectShowHLS.Data
 
                 Thread DataConnection = new Thread(() =>
                 {
-                    load_url(resp, req.Url.AbsolutePath);
+                    load_url(req, resp, req.Url.AbsolutePath);
                 });
 
                 DataConnection.Start();
             }
         }
 
-        private static void load_url(HttpListenerResponse resp, string aurl)
+        private static void load_url(HttpListenerRequest req, HttpListenerResponse resp, string aurl)
         {
             if (aurl == "/favicon.ico")
             {
-                ret_file(resp, "TalriTra.WebSeite.Content.Logo.png", "favicon", "image/jpeg");
+                ret_file(req, resp, "TalriTra.WebSeite.Content.Logo.png", "favicon", "image/jpeg");
                 return;
             }
 
             if (aurl == "/live.m3u8")
             {
-                liveF(resp);
+                liveF(req, resp);
                 return;
             }
 
@@ -143,7 +143,7 @@ namespace DirectShowHLS.Data
                 var d = Path.GetFileNameWithoutExtension(Main.n1);
                 var p = "/Data/" + d + "/" + Path.GetFileName(aurl);
 
-                ret_file(resp, p, d, "application/octet-stream", false);
+                ret_file(req, resp, p, d, "application/octet-stream", false);
                 return;
             }
 
@@ -153,7 +153,7 @@ namespace DirectShowHLS.Data
             {
                 string name = Path.GetFileName(aurl);
 
-                ret_file(resp, aurl.Replace("/", "\\"), name, "application/octet-stream", false);
+                ret_file(req, resp, aurl.Replace("/", "\\"), name, "application/octet-stream", false);
                 return;
             }
 
@@ -165,13 +165,13 @@ namespace DirectShowHLS.Data
             ret_page(resp, read_File.read_page("404.html"), System.Net.HttpStatusCode.NotFound);
         }
 
-        private static void liveF(HttpListenerResponse resp)
+        private static void liveF(HttpListenerRequest req, HttpListenerResponse resp)
         {
             // The playlist is served only while the file named by Main.n1 exists.
             if (!File.Exists(Main.n1) || Main.n1 == "") { notf(resp); return; }
 
             var d = Path.GetFileNameWithoutExtension(Main.n1);
-            ret_file(resp, "/Data/" + d + "/" + d + ".m3u8", "live.m3u8", "application/octet-stream", false);
+            ret_file(req, resp, "/Data/" + d + "/" + d + ".m3u8", "live.m3u8", "application/octet-stream", false);
         }
 
         private static void live(HttpListenerResponse resp)
@@ -205,7 +205,7 @@ namespace DirectShowHLS.Data
             catch { }
         }
 
-        private static void ret_file(HttpListenerResponse resp, string loc, string name, string ftype, bool ass = true)
+        private static void ret_file(HttpListenerRequest req, HttpListenerResponse resp, string loc, string name, string ftype, bool ass = true)
         {
             Stream fileStream = null;
 
@@ -217,9 +217,7 @@ namespace DirectShowHLS.Data
 
                 long rangeStart = 0;
 
-                // This reads the response's headers, not the request's, so rangeStart normally
-                // stays 0 and the whole file is sent.
-                string rangeRequest = resp.Headers["Range"];
+                string rangeRequest = req.Headers["Range"];
 
                 if (rangeRequest != null)
                 {
@@ -230,19 +228,18 @@ namespace DirectShowHLS.Data
                     {
                         resp.StatusCode = 400;
                         resp.StatusDescription = String.Format("Invalid start of range: {0}", rangeStart);
+                        resp.Close();
                         fileStream.Close();
                         return;
                     }
                 }
 
-                if (rangeStart > 0)
+                if (rangeRequest != null)
                 {
-                    // Written only when rangeStart is above zero; a range starting at 0 sends no
-                    // Content-Range.
                     resp.AddHeader("Content-Range", String.Format(" bytes {0}-{1}/{2}", rangeStart, fileStream.Length - 1, fileStream.Length));
                 }
 
-                resp.ContentLength64 = fileStream.Length;
+                resp.ContentLength64 = fileStream.Length - rangeStart;
                 resp.SendChunked = false;
 
                 resp.ContentType = ftype;
