@@ -15,15 +15,47 @@ namespace DirectShowHLS
 
         private void InitializeComponent()
         {
+            this.cbdev = new System.Windows.Forms.ComboBox();
+            this.bsetting = new System.Windows.Forms.Button();
+            this.bstart = new System.Windows.Forms.Button();
             this.bserver = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
+            // cbdev
+            // 
+            this.cbdev.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbdev.FormattingEnabled = true;
+            this.cbdev.Location = new System.Drawing.Point(12, 14);
+            this.cbdev.Name = "cbdev";
+            this.cbdev.Size = new System.Drawing.Size(280, 24);
+            this.cbdev.TabIndex = 0;
+            // 
+            // bsetting
+            // 
+            this.bsetting.Location = new System.Drawing.Point(298, 12);
+            this.bsetting.Name = "bsetting";
+            this.bsetting.Size = new System.Drawing.Size(91, 28);
+            this.bsetting.TabIndex = 1;
+            this.bsetting.Text = "Setting";
+            this.bsetting.UseVisualStyleBackColor = true;
+            this.bsetting.Click += new System.EventHandler(this.bsetting_Click);
+            // 
+            // bstart
+            // 
+            this.bstart.Location = new System.Drawing.Point(12, 50);
+            this.bstart.Name = "bstart";
+            this.bstart.Size = new System.Drawing.Size(377, 32);
+            this.bstart.TabIndex = 2;
+            this.bstart.Text = "Start";
+            this.bstart.UseVisualStyleBackColor = true;
+            this.bstart.Click += new System.EventHandler(this.bstart_Click);
+            // 
             // bserver
             // 
-            this.bserver.Location = new System.Drawing.Point(12, 12);
+            this.bserver.Location = new System.Drawing.Point(12, 88);
             this.bserver.Name = "bserver";
             this.bserver.Size = new System.Drawing.Size(377, 32);
-            this.bserver.TabIndex = 0;
+            this.bserver.TabIndex = 3;
             this.bserver.Text = "Server";
             this.bserver.UseVisualStyleBackColor = true;
             this.bserver.Click += new System.EventHandler(this.bserver_Click);
@@ -32,8 +64,11 @@ namespace DirectShowHLS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(401, 56);
+            this.ClientSize = new System.Drawing.Size(401, 132);
             this.Controls.Add(this.bserver);
+            this.Controls.Add(this.bstart);
+            this.Controls.Add(this.bsetting);
+            this.Controls.Add(this.cbdev);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Main";
@@ -44,6 +79,9 @@ namespace DirectShowHLS
             this.ResumeLayout(false);
         }
 
+        private System.Windows.Forms.ComboBox cbdev;
+        private System.Windows.Forms.Button bsetting;
+        private System.Windows.Forms.Button bstart;
         private System.Windows.Forms.Button bserver;
     }
 }

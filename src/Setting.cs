@@ -27,16 +27,16 @@ namespace DirectShowHLS
 
         private void Setting_Load(object sender, EventArgs e)
         {
-            // The form stays disabled until the worker thread fills the list and re-enables it
-            // through Invoke.
-            Enabled = false;
-
             // With no device set there is nothing to query, so the form closes before any thread
             // starts.
             if (device == "") { Close(); return; }
 
             lc.Text = device;
-            exists();
+            if (!exists()) return;
+
+            // The form stays disabled until the worker thread fills the list and re-enables it
+            // through Invoke.
+            Enabled = false;
 
             th = new Thread(get_set);
             th.Start();
@@ -56,9 +56,7 @@ namespace DirectShowHLS
 
         private void get_set()
         {
-            // The device string is appended unquoted, so a name with spaces reaches the converter
-            // as several arguments.
-            command = "\"" + path + "\\Data\\Converter.dll\" -f dshow -list_options true -i " + device;
+            command = "\"" + path + "\\Data\\Converter.dll\" -f dshow -list_options true -i \"" + device + "\"";
             n2 = "\\Data\\res";
 
             // Only lines tagged with the dshow prefix are kept; any other converter output is
@@ -109,16 +107,18 @@ namespace DirectShowHLS
             Close();
         }
 
-        private void exists()
+        private bool exists()
         {
             if (!File.Exists(path + "\\Data\\Converter.dll"))
             {
                 MessageBox.Show("Converter is not exists!", "Notice");
                 Close();
+                return false;
             }
+            return true;
         }
 
-        private System.Collections.Generic.List<string> run_bat(string cmd, string _path)
+        internal static System.Collections.Generic.List<string> run_bat(string cmd, string _path)
         {
             // The converter's stderr (stream 2) is sent to the file at _path, which is read back
             // once cmd exits.
