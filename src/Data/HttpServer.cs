@@ -232,10 +232,7 @@ namespace DirectShowHLS.Data
                         fileStream.Close();
                         return;
                     }
-                }
 
-                if (rangeRequest != null)
-                {
                     resp.AddHeader("Content-Range", String.Format(" bytes {0}-{1}/{2}", rangeStart, fileStream.Length - 1, fileStream.Length));
                 }
 
