@@ -100,6 +100,10 @@ namespace DirectShowHLS
                         start = true;
                         bs.Text = "Stop";
                     }
+                    else
+                    {
+                        MessageBox.Show("Server could not start!", "Note", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
                 else
                 {
@@ -116,8 +120,12 @@ namespace DirectShowHLS
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A start that fails after the server is up stops it again, so it runs only while
+                // the dialog shows Stop.
+                if (!start) HTTPServer.stop();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
@@ -14,6 +15,24 @@ namespace DirectShowHLS.Tests
             foreach (dynamic open in manager.LocalPolicy.CurrentProfile.GloballyOpenPorts)
                 if (open.Port == port && open.Name == name) return true;
             return false;
+        }
+
+        /// <summary>
+        /// Runs act, closing each message box that it shows, and gives the caption of the last one.
+        /// </summary>
+        internal static string Dismissed(Action act)
+        {
+            string caption = null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { caption = box.Text; box.Close(); }
+                };
+                timer.Start();
+                act();
+            }
+            return caption;
         }
 
         [Fact]
@@ -37,6 +56,11 @@ namespace DirectShowHLS.Tests
                 ((Button)Find("bs")).PerformClick();
                 Assert.Equal("Start", Find("bs").Text);
                 Assert.Throws<WebException>(() => HttpServerTests.Get(root + "favicon.ico"));
+
+                Find("tbport").Text = "port";
+                Assert.Equal("Note", Dismissed(((Button)Find("bs")).PerformClick));
+                Assert.Equal("Start", Find("bs").Text);
+                Assert.Null(DirectShowHLS.Data.HTTPServer.listener);
             }
             finally
             {
