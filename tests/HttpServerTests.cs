@@ -92,6 +92,10 @@ namespace DirectShowHLS.Tests
         public void SegmentIsServedFromTheStreamFolder()
         {
             Assert.Equal("segment", Body(Get(root + "live0.ts")));
+
+            // Another client may still be reading it.
+            using (read_File.read_file("\\Data\\live\\live0.ts"))
+                Assert.Equal("segment", Body(Get(root + "live0.ts")));
         }
 
         [Fact]

@@ -42,8 +42,9 @@ namespace DirectShowHLS.Data
 
             if (!File.Exists(loc_public)) { return null; }
 
-            // The stream is opened with the default sharing mode; callers must close it.
-            return new FileStream(loc_public, FileMode.Open);
+            // The stream is opened for reading only, shared with other readers and writers; callers
+            // must close it.
+            return new FileStream(loc_public, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         }
 
         public static string read_page(string name)
