@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,6 +33,26 @@ namespace DirectShowHLS.Tests
             setting.Show();
             Application.DoEvents();
             Assert.True(setting.IsDisposed);
+        }
+
+        [Fact]
+        public void ClosesWithNoConverterAndStartsNoWorker()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string data = Directory.CreateDirectory(Path.Combine(path, "Data")).FullName;
+            var written = Directory.GetLastWriteTimeUtc(data);
+            try
+            {
+                var setting = new Setting();
+                setting.device = "video=USB Video Device";
+                setting.path = path;
+                Assert.Equal("Notice", ServerSetTests.Dismissed(setting.Show));
+                Assert.True(setting.IsDisposed);
+                // A worker would write its query into Data at once, and delete it again.
+                Thread.Sleep(500);
+                Assert.Equal(written, Directory.GetLastWriteTimeUtc(data));
+            }
+            finally { Directory.Delete(path, true); }
         }
     }
 }
