@@ -137,6 +137,7 @@ namespace DirectShowHLS
             // Blocks the worker thread until the converter finishes; a converter that never exits
             // leaves the form disabled.
             process.WaitForExit();
+            process.Dispose();
 
             var pa = new System.Collections.Generic.List<string>();
 

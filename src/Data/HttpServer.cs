@@ -202,7 +202,7 @@ namespace DirectShowHLS.Data
                 resp.OutputStream.Write(buffer, 0, buffer.Length);
                 resp.Close();
             }
-            catch { }
+            catch { resp.Abort(); }
         }
 
         private static void ret_file(HttpListenerRequest req, HttpListenerResponse resp, string loc, string name, string ftype, bool ass = true)
