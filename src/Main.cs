@@ -13,7 +13,7 @@ namespace DirectShowHLS
         /// <summary>
         /// The file that exists while the stream runs; HTTPServer serves the playlist named after it.
         /// </summary>
-        public static string n1 = "";
+        public static string streamFile = "";
 
         /// <summary>
         /// Set by the tray's Exit before Close, so FormClosing can tell a real exit from a close that
@@ -24,7 +24,7 @@ namespace DirectShowHLS
         private TrayNoti tray = new TrayNoti();
         private ServerSet serverSet = new ServerSet();
 
-        // The running converter, and the copy of its error output into n1.
+        // The running converter, and the copy of its error output into streamFile.
         private Process converter = null;
         private Task log = null;
 
@@ -85,8 +85,8 @@ namespace DirectShowHLS
             info.CreateNoWindow = true;
             info.RedirectStandardError = true;
 
-            n1 = Path.Combine(data, "live.log");
-            var file = File.Create(n1);
+            streamFile = Path.Combine(data, "live.log");
+            var file = File.Create(streamFile);
 
             converter = Process.Start(info);
             log = converter.StandardError.BaseStream.CopyToAsync(file).ContinueWith(t => file.Close());
@@ -102,7 +102,7 @@ namespace DirectShowHLS
             log.Wait();
             converter = null;
 
-            File.Delete(n1);
+            File.Delete(streamFile);
 
             bstart.Text = "Start";
             tray.Setjob("Not streaming");

@@ -29,8 +29,8 @@ namespace DirectShowHLS.Tests
                 File.Copy(page, Path.Combine(work, "WebSeite", Path.GetFileName(page)));
             File.WriteAllText(Path.Combine(work, "Data", "live", "live.m3u8"), "#EXTM3U\nlive0.ts\n");
             File.WriteAllText(Path.Combine(work, "Data", "live", "live0.ts"), "segment");
-            Main.n1 = Path.Combine(work, "Data", "live.log");
-            File.WriteAllText(Main.n1, "");
+            Main.streamFile = Path.Combine(work, "Data", "live.log");
+            File.WriteAllText(Main.streamFile, "");
             Environment.CurrentDirectory = work;
 
             root = "http://127.0.0.1:" + FreePort() + "/";
@@ -40,7 +40,7 @@ namespace DirectShowHLS.Tests
         public void Dispose()
         {
             HTTPServer.stop();
-            Main.n1 = "";
+            Main.streamFile = "";
             Environment.CurrentDirectory = oldDirectory;
             Directory.Delete(work, true);
         }
@@ -76,7 +76,7 @@ namespace DirectShowHLS.Tests
         {
             Assert.Equal("#EXTM3U\nlive0.ts\n", Body(Get(root + "live.m3u8")));
 
-            File.Delete(Main.n1);
+            File.Delete(Main.streamFile);
             var response = Get(root + "live.m3u8");
             Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
             Assert.Contains("<h1>404</h1>", Body(response));

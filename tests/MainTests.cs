@@ -45,13 +45,13 @@ namespace DirectShowHLS.Tests
                 var start = (Button)main.Controls.Find("bstart", true).Single();
                 start.PerformClick();
 
-                Assert.True(File.Exists(Main.n1));
+                Assert.True(File.Exists(Main.streamFile));
                 var until = DateTime.Now.AddSeconds(30);
                 while (!(File.Exists(Path.Combine(live, "live.m3u8")) && Directory.GetFiles(live, "*.ts").Any()) && DateTime.Now < until) Thread.Sleep(100);
                 Assert.Contains(".ts", HttpServerTests.Body(HttpServerTests.Get(root + "live.m3u8")));
 
                 start.PerformClick();
-                Assert.False(File.Exists(Main.n1));
+                Assert.False(File.Exists(Main.streamFile));
                 Assert.Equal(HttpStatusCode.NotFound, HttpServerTests.Get(root + "live.m3u8").StatusCode);
             }
             finally

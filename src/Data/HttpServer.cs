@@ -136,11 +136,11 @@ namespace DirectShowHLS.Data
                 return;
             }
 
-            // Segment requests are mapped by file name into the folder named after Main.n1 without
+            // Segment requests are mapped by file name into the folder named after Main.streamFile without
             // its extension.
             if (aurl.EndsWith(".ts"))
             {
-                var d = Path.GetFileNameWithoutExtension(Main.n1);
+                var d = Path.GetFileNameWithoutExtension(Main.streamFile);
                 var p = "/Data/" + d + "/" + Path.GetFileName(aurl);
 
                 ret_file(req, resp, p, d, "application/octet-stream", false);
@@ -167,20 +167,20 @@ namespace DirectShowHLS.Data
 
         private static void liveF(HttpListenerRequest req, HttpListenerResponse resp)
         {
-            // The playlist is served only while the file named by Main.n1 exists.
-            if (!File.Exists(Main.n1) || Main.n1 == "") { notf(resp); return; }
+            // The playlist is served only while the file named by Main.streamFile exists.
+            if (!File.Exists(Main.streamFile) || Main.streamFile == "") { notf(resp); return; }
 
-            var d = Path.GetFileNameWithoutExtension(Main.n1);
+            var d = Path.GetFileNameWithoutExtension(Main.streamFile);
             ret_file(req, resp, "/Data/" + d + "/" + d + ".m3u8", "live.m3u8", "application/octet-stream", false);
         }
 
         private static void live(HttpListenerResponse resp)
         {
-            if (!File.Exists(Main.n1) || Main.n1 == "") { notf(resp); return; }
+            if (!File.Exists(Main.streamFile) || Main.streamFile == "") { notf(resp); return; }
 
             var a = read_File.read_page("live.html");
-            var d = Path.GetFileNameWithoutExtension(Main.n1);
-            // The player page's placeholder is replaced with the playlist path, e.g. n1 "cam.mp4"
+            var d = Path.GetFileNameWithoutExtension(Main.streamFile);
+            // The player page's placeholder is replaced with the playlist path, e.g. streamFile "cam.mp4"
             // gives "/Data/cam/cam.m3u8".
             a = a.Replace("@viewbag.url", "/Data/" + d + "/" + d + ".m3u8");
 
