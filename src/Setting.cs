@@ -52,16 +52,16 @@ namespace DirectShowHLS
         }
 
         private static string command = "";
-        private static string n2 = "";
+        private static string resultFile = "";
 
         private void get_set()
         {
             command = "\"" + path + "\\Data\\Converter.dll\" -f dshow -list_options true -i \"" + device + "\"";
-            n2 = "\\Data\\res";
+            resultFile = "\\Data\\res";
 
             // Only lines tagged with the dshow prefix are kept; any other converter output is
             // dropped.
-            var res = run_bat(command, path + n2).Where(m => m.StartsWith("[dshow")).ToList();
+            var res = run_bat(command, path + resultFile).Where(m => m.StartsWith("[dshow")).ToList();
 
             for (var a = 0; a < res.Count; a++)
             {
@@ -75,7 +75,7 @@ namespace DirectShowHLS
                 catch { }
             }
 
-            Func<int> dele = () =>
+            Func<int> fill = () =>
             {
                 lbdet.Items.Clear();
 
@@ -99,7 +99,7 @@ namespace DirectShowHLS
 
             // List and label changes must run on the UI thread, so the update is marshalled back
             // with Invoke.
-            Invoke(dele);
+            Invoke(fill);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -139,19 +139,19 @@ namespace DirectShowHLS
             process.WaitForExit();
             process.Dispose();
 
-            var pa = new System.Collections.Generic.List<string>();
+            var lines = new System.Collections.Generic.List<string>();
 
             // If cmd produced no output file, an empty list is returned and the form shows its
             // nothing-found message.
             if (File.Exists(_path))
             {
-                pa = File.ReadLines(_path).ToList();
+                lines = File.ReadLines(_path).ToList();
             }
 
             File.Delete(_path + ".bat");
             File.Delete(_path);
 
-            return pa;
+            return lines;
         }
     }
 }
