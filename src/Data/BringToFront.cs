@@ -21,9 +21,7 @@ namespace DirectShowHLS.Data
 
         public void show()
         {
-            Process p2 = Process.GetCurrentProcess();
-
-            handle = p2.MainWindowHandle;
+            handle = Process.GetCurrentProcess().MainWindowHandle;
 
             // SW_RESTORE (9) un-minimises the window before it is given focus.
             ShowWindowAsync(new HandleRef(null, handle), SW_RESTORE);

@@ -107,12 +107,12 @@ namespace DirectShowHLS.Data
                 // contended.
                 requestCount++;
 
-                Thread DataConnection = new Thread(() =>
+                Thread handler = new Thread(() =>
                 {
                     load_url(req, resp, req.Url.AbsolutePath);
                 });
 
-                DataConnection.Start();
+                handler.Start();
             }
         }
 
@@ -162,7 +162,7 @@ namespace DirectShowHLS.Data
 
         private static void notf(HttpListenerResponse resp)
         {
-            ret_page(resp, read_File.read_page("404.html"), System.Net.HttpStatusCode.NotFound);
+            ret_page(resp, read_File.read_page("404.html"), HttpStatusCode.NotFound);
         }
 
         private static void liveF(HttpListenerRequest req, HttpListenerResponse resp)
@@ -178,13 +178,13 @@ namespace DirectShowHLS.Data
         {
             if (!File.Exists(Main.streamFile) || Main.streamFile == "") { notf(resp); return; }
 
-            var a = read_File.read_page("live.html");
+            var page = read_File.read_page("live.html");
             var d = Path.GetFileNameWithoutExtension(Main.streamFile);
             // The player page's placeholder is replaced with the playlist path, e.g. streamFile "cam.mp4"
             // gives "/Data/cam/cam.m3u8".
-            a = a.Replace("@viewbag.url", "/Data/" + d + "/" + d + ".m3u8");
+            page = page.Replace("@viewbag.url", "/Data/" + d + "/" + d + ".m3u8");
 
-            ret_page(resp, a);
+            ret_page(resp, page);
         }
 
         private static void ret_page(HttpListenerResponse resp, string body, HttpStatusCode code = HttpStatusCode.OK)
@@ -243,8 +243,7 @@ namespace DirectShowHLS.Data
                 resp.AddHeader("Accept-Ranges", "bytes");
                 resp.AddHeader("Access-Control-Allow-Origin", "*");
                 resp.AddHeader("Content-disposition", "attachment; filename=" + name);
-                long len = (fileStream.Length - rangeStart);
-                resp.AddHeader("Content-Length", len.ToString());
+                resp.AddHeader("Content-Length", (fileStream.Length - rangeStart).ToString());
                 resp.AddHeader("Connection", "Keep-Alive");
                 resp.ContentEncoding = Encoding.UTF8;
 

@@ -11,13 +11,13 @@ namespace DirectShowHLS.Data
         /// </summary>
         public static bool isOne()
         {
-            var process = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+            var processes = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
 
-            if (process.Length == 1) return true;
+            if (processes.Length == 1) return true;
 
             var bringToFront = new BringToFront();
 
-            foreach (var p in process)
+            foreach (var p in processes)
             {
                 bringToFront.show(p);
             }

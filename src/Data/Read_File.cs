@@ -10,11 +10,9 @@ namespace DirectShowHLS.Data
         {
             var thisExe = Assembly.GetExecutingAssembly();
 
-            string path = loc;
-
             // Resource names are dotted namespace paths, not file paths; an unknown name gives
             // null.
-            Stream file = thisExe.GetManifestResourceStream(path);
+            Stream file = thisExe.GetManifestResourceStream(loc);
 
             if (file == null) { return null; }
 
@@ -51,12 +49,12 @@ namespace DirectShowHLS.Data
         {
             // read_file returns null for a missing page, and the StreamReader constructor then
             // throws.
-            StreamReader resu = new StreamReader(read_file("\\WebSeite\\" + name));
+            StreamReader reader = new StreamReader(read_file("\\WebSeite\\" + name));
 
-            string red = resu.ReadToEnd();
+            string page = reader.ReadToEnd();
 
-            resu.Close();
-            return red;
+            reader.Close();
+            return page;
         }
     }
 }
