@@ -221,12 +221,12 @@ namespace DirectShowHLS.Data
 
                 if (rangeRequest != null)
                 {
-                    resp.StatusCode = 206;
+                    resp.StatusCode = (int)HttpStatusCode.PartialContent;
                     // For "bytes=500-", splitting on '=' and '-' leaves "500" at index 1.
                     rangeStart = Convert.ToInt64(rangeRequest.Split(new Char[] { '=', '-' })[1]);
                     if (rangeStart < 0 || rangeStart >= fileStream.Length)
                     {
-                        resp.StatusCode = 400;
+                        resp.StatusCode = (int)HttpStatusCode.BadRequest;
                         resp.StatusDescription = String.Format("Invalid start of range: {0}", rangeStart);
                         resp.Close();
                         fileStream.Close();
