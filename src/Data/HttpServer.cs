@@ -136,8 +136,8 @@ namespace DirectShowHLS.Data
                 return;
             }
 
-            // Segment requests are mapped by file name into the folder named after Main.streamFile without
-            // its extension.
+            // Segment requests are mapped by file name into the folder named after Main.streamFile
+            // without its extension.
             if (aurl.EndsWith(".ts"))
             {
                 var d = Path.GetFileNameWithoutExtension(Main.streamFile);
@@ -180,8 +180,8 @@ namespace DirectShowHLS.Data
 
             var page = read_File.read_page("live.html");
             var d = Path.GetFileNameWithoutExtension(Main.streamFile);
-            // The player page's placeholder is replaced with the playlist path, e.g. streamFile "cam.mp4"
-            // gives "/Data/cam/cam.m3u8".
+            // The player page's placeholder is replaced with the playlist path, e.g. streamFile
+            // "cam.mp4" gives "/Data/cam/cam.m3u8".
             page = page.Replace("@viewbag.url", "/Data/" + d + "/" + d + ".m3u8");
 
             ret_page(resp, page);
